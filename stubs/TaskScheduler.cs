@@ -16,7 +16,7 @@ namespace Microsoft.Win32.TaskScheduler
     public class TaskSettings { public ProcessPriorityClass Priority; public bool DisallowStartIfOnBatteries, StopIfGoingOnBatteries; }
     public class TaskRegistrationInfo { public string Description; }
     public class TaskPrincipal { public TaskRunLevel RunLevel; }
-    public class Trigger { public bool Enabled; }
+    public class Trigger { public bool Enabled = true; }
     public class LogonTrigger : Trigger { public string UserId; }
     public class RegistrationTrigger : Trigger { public TimeSpan Delay; }
     public class WeeklyTrigger : Trigger { public DaysOfTheWeek DaysOfWeek; public DateTime StartBoundary; }

@@ -13,7 +13,9 @@ public class CustomActionsTests
     public void CreateScheduler()
     {
         actions.CreateScheduler("some.exe");
-        Assert.Equal("some.exe", folder.GetTasks(new("DisplayServiceTask"))[0].Definition.Actions[0].Path);
+        var definition = folder.GetTasks(new("DisplayServiceTask"))[0].Definition;
+        Assert.Equal("some.exe", definition.Actions[0].Path);
+        Assert.True(definition.Triggers[2].Enabled);
     }
 
     [Fact]
